@@ -11,4 +11,6 @@ class Handler(BaseHTTPRequestHandler):
             self.wfile.write(f.read())
 
 
-ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1])), Handler).serve_forever()
+server = ThreadingHTTPServer(('127.0.0.1', int(sys.argv[1])), Handler)
+print(server.server_port, flush=True)
+server.serve_forever()

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using torratra.SymezoClass;
 using Xunit;
 
@@ -14,13 +12,8 @@ public class CheckerTests : IDisposable
 
     public CheckerTests()
     {
-        int port = new Random().Next(20000, 30000);
-        server = Process.Start("python3", new[] { "../../../../stubs/update_server.py", port.ToString(), answerFile });
-        for (int i = 0; i < 50 && !new TcpClient().ConnectAsync("127.0.0.1", port).ContinueWith(t => t.IsCompletedSuccessfully).Result; i++)
-        {
-            Thread.Sleep(100);
-        }
-        WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+        server = Process.Start(new ProcessStartInfo("python3", new[] { "../../../../stubs/update_server.py", "0", answerFile }) { RedirectStandardOutput = true });
+        WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", int.Parse(server.StandardOutput.ReadLine()));
     }
 
     public void Dispose()
