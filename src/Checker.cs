@@ -11,7 +11,7 @@ namespace torratra.SymezoClass
             string url = "http://updates.example/updateC.php?key=YOUR_UPDATE_KEY";
             WebRequest wReq = WebRequest.Create(url);
             WebResponse wResp = wReq.GetResponse();
-            StreamReader sReader = new StreamReader(wResp.GetResponseStream(), Encoding.UTF8);
+            using StreamReader sReader = new StreamReader(wResp.GetResponseStream(), Encoding.UTF8);
             String result = sReader.ReadToEnd();
             sReader.Close();
             sReader.Dispose();
@@ -27,8 +27,16 @@ namespace torratra.SymezoClass
         public bool checkNet(){
             string url = "http://updates.example/updateC.php?key=YOUR_UPDATE_KEY";
             WebRequest wReq = WebRequest.Create(url);
-            WebResponse wResp = wReq.GetResponse();
-            StreamReader sReader = new StreamReader(wResp.GetResponseStream(), Encoding.UTF8);
+            WebResponse wResp;
+            try
+            {
+                wResp = wReq.GetResponse();
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+            using StreamReader sReader = new StreamReader(wResp.GetResponseStream(), Encoding.UTF8);
             String result = sReader.ReadToEnd();
             sReader.Close();
             sReader.Dispose();

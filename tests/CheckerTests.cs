@@ -7,8 +7,8 @@ using Xunit;
 
 public class CheckerTests : IDisposable
 {
-    private const String answerFile = "answer.txt";
-    private Process server;
+    const String answerFile = "answer.txt";
+    Process server;
 
     public CheckerTests()
     {
@@ -33,21 +33,21 @@ public class CheckerTests : IDisposable
     public void latestVersionAndUrlAreCutFromAnswer()
     {
         File.WriteAllText(answerFile, "20|http://updates.example/app20.zip");
-        Checker checker = new Checker();
-        Assert.Equal("20", checker.getLatestVersion());
-        Assert.Equal("http://updates.example/app20.zip", checker.getLatestUrl());
+        Assert.Equal("20", new Checker().getLatestVersion());
+        Assert.Equal("http://updates.example/app20.zip", new Checker().getLatestUrl());
         File.WriteAllText(answerFile, "20");
-        Assert.Null(checker.getLatestUrl());
+        Assert.Null(new Checker().getLatestUrl());
     }
 
     [Fact]
-    public void checkNetIsFalseOnEmptyAnswer()
+    public void checkNetIsFalseOnEmptyOrNoAnswer()
     {
         File.WriteAllText(answerFile, "20");
-        Checker checker = new Checker();
-        Assert.True(checker.checkNet());
+        Assert.True(new Checker().checkNet());
         File.WriteAllText(answerFile, "");
-        Assert.False(checker.checkNet());
-        Assert.Null(checker.getServerMsg());
+        Assert.False(new Checker().checkNet());
+        Assert.Null(new Checker().getServerMsg());
+        server.Kill();
+        Assert.False(new Checker().checkNet());
     }
 }
