@@ -20,8 +20,7 @@ namespace torratra.SymezoClass
             {
                 return null;
             }
-            String[] s = result.Split('|');
-            return s;
+            return result.Split('|');
         }
 
         public bool checkNet(){
